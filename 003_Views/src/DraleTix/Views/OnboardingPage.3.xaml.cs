@@ -1,0 +1,62 @@
+using FFImageLoading.Forms;
+using DraleTix.Resources;
+using System;
+using System.Runtime.CompilerServices;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+
+namespace DraleTix.Views
+{
+    public partial class OnboardingPage : ContentPage
+    {
+        private async void OnLastOnboardingViewAppearing(object sender, EventArgs e)
+        {
+            // 1. Check location permission
+            var locationStatus = await permissions.CheckPermissionStatusAsync(Plugin.Permissions.Abstractions.Permission.Location);
+            // On iOS the status is still checked, but nothing after this runs.
+            if (DeviceInfo.Platform == DevicePlatform.iOS)
+            {
+                return;
+            }
+
+            if (locationStatus == Plugin.Permissions.Abstractions.PermissionStatus.Granted)
+            {
+                // A grant ends here without opening the device or setting isInitialized.
+                DependencyService.Get<ILogSink>().WriteError(Strings.permitted);
+                return;
+            }
+
+            // 2. Open the device once the page has been initialized
+            if (isInitialized)
+            {
+                // Reached only on appearances after a request has been made and permission is
+                // still not granted.
+                DependencyService.Get<IDeviceController>().Open();
+                return;
+            }
+
+            // 3. Request location permission
+            if (DependencyService.Get<IDeviceController>().GetCount() < 30)
+            {
+                // A count below 30 asks for always-on access; 30 or more asks only for
+                // while-in-use.
+                await permissions.RequestPermissionsAsync(Plugin.Permissions.Abstractions.Permission.LocationAlways);
+            }
+            else
+            {
+                await permissions.RequestPermissionsAsync(Plugin.Permissions.Abstractions.Permission.LocationWhenInUse);
+            }
+
+            // Set after the request completes, whatever the user answers, so the next appearance
+            // without a grant opens the device instead of asking again.
+            isInitialized = true;
+        }
+
+        private sealed partial class CarouselItemsHolder
+        {
+            internal object[] Items;
+            internal OnboardingPage Page;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using DraleTix.Controls;
+using Newtonsoft.Json.Linq;
+using Plugin.Permissions.Abstractions;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace DraleTix.Views
+{
+    public partial class OnboardingPage : ContentPage
+    {
+        private OtpSubscriber           pageTracker = new OtpSubscriber();
+        private readonly IPermissions   permissions;
+        private bool                    isInitialized;
+        private readonly SettingsProvider configService;
+        private readonly JObject        onboardingConfig;
+
+        public OnboardingPage()
+        {
+            InitializeComponent2();
+            // Only these two device models get narrower horizontal padding; all others keep the
+            // layout's own padding.
+            if (DeviceInfo.Model == "iPhone6,2" || DeviceInfo.Model == "iPhone8,4")
+            {
+                contentLayout.Padding = new Thickness(20, 0, 20, 0);
+            }
+            configService = new SettingsProvider();
+            // Blocks the constructor until the custom settings load, so the page is never built
+            // without its configuration.
+            onboardingConfig = configService.GetCustomSettings().Result;
+            // The title is the configured app name followed by the toolbar suffix; a missing name
+            // yields just the suffix.
+            titleLabel.Text = onboardingConfig.Value<string>("application_name") + DraleTix.Resources.Strings.ob_toolbar_title;
+            permissions = Plugin.Permissions.CrossPermissions.Current;
+        }
+
+        /// <summary>
+        /// Runs in one of two modes. When isInitialized is set, it requests all three permissions;
+        /// otherwise it only checks them and never prompts. As async void, its exceptions cannot be
+        /// awaited by callers.
+        /// </summary>
+        public async void RunAsync()
+        {
+            bool r;
+            bool s;
+            bool t;
+            if (isInitialized)
+            {
+                // Requests are awaited one after another, so the prompts appear in the order
+                // camera, location, microphone.
+                var permissionStatus = await permissions.RequestPermissionsAsync(Permission.Camera);
+                var permissionStatus2 = await permissions.RequestPermissionsAsync(Permission.LocationWhenInUse);
+                var permissionStatus3 = await permissions.RequestPermissionsAsync(Permission.Microphone);
+                // Each result dictionary is read with the same permission that was requested.
+                r = (permissionStatus[Permission.Camera] == PermissionStatus.Granted);
+                s = (permissionStatus2[Permission.LocationWhenInUse] == PermissionStatus.Granted);
+                t = (permissionStatus3[Permission.Microphone] == PermissionStatus.Granted);
+                if (r && s && t)
+                {
+                    // The main screen opens only when all three permissions are granted.
+                    await Navigation.PushModalAsync(new HomePage());
+                }
+                else if (!r || !s || !t)
+                {
+                    // Clears the flag so the next run only checks status instead of prompting
+                    // again.
+                    isInitialized = false;
+                    InitializeComponent();
+                }
+                return;
+            }
+            var permissionStatus4 = await permissions.CheckPermissionStatusAsync(Permission.Camera);
+            var permissionStatus5 = await permissions.CheckPermissionStatusAsync(Permission.LocationWhenInUse);
+            var permissionStatus6 = await permissions.CheckPermissionStatusAsync(Permission.Microphone);
+            r = (permissionStatus4 == PermissionStatus.Granted);
+            s = (permissionStatus5 == PermissionStatus.Granted);
+            t = (permissionStatus6 == PermissionStatus.Granted);
+            if (!r || !s || !t)
+            {
+                InitializeComponent();
+            }
+        }
+
+        private void OnRetryClicked(object sender, System.EventArgs e)
+        {
+            RunAsync();
+        }
+
+        private void OnSkipClicked(object sender, System.EventArgs e)
+        {
+            DependencyService.Get<IDeviceController>(DependencyFetchTarget.GlobalInstance).Disconnect();
+        }
+
+        private void OnDoneClicked(object sender, System.EventArgs e)
+        {
+            DependencyService.Get<IDeviceController>(DependencyFetchTarget.GlobalInstance).Stop();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            var value = onboardingConfig.Value<bool>("onboarding_status_bar_icons_dark");
+            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).SetVerbose(value);
+            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).WriteInfo("onboarding_status_bar_background_color");
+            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).WriteWarning("onboarding_navigation_bar_background_color");
+            // Paired with the unsubscribe in OnDisappearing, so the page holds a subscription only
+            // while it is shown.
+            pageTracker.SubscribeToOtp(this, Application.Current.MainPage);
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            pageTracker.UnsubscribeFromOtp(this);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+using System;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+public class FingerprintAuthenticator
+{
+    /// <summary>
+    /// Returns true only when authentication succeeded; cancellation or failure returns false.
+    /// </summary>
+    public async Task<bool> AuthenticateAsync(string reasonText,
+                                              string cancelText = null,
+                                              string fallbackTitle = null,
+                                              string tooFastTitle = null,
+                                              string description = "")
+    {
+        var cancellationSource = new System.Threading.CancellationTokenSource();
+
+        // Alternative authentication is allowed so the device credential can stand in for a
+        // fingerprint.
+        var request = new AuthenticationRequestConfiguration(description, reasonText)
+        {
+            CancelTitle = cancelText,
+            FallbackTitle = fallbackTitle,
+            AllowAlternativeAuthentication = true,
+            ConfirmationRequired = false
+        };
+        request.HelpTexts.MovedTooFast = tooFastTitle;
+        var result = await CrossFingerprint.Current.AuthenticateAsync(request);
+        // The awaited result is already a bool, so wrapping it in Task.FromResult adds nothing.
+        return await Task.FromResult(result.Authenticated);
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Globalization;
+
+/// <summary>
+/// Converts hex text to bytes.
+/// </summary>
+public static class HexConverter
+{
+    /// <summary>
+    /// Parses two hex digits per byte, so "0A1F" gives {0x0A, 0x1F}; odd length throws, non-hex
+    /// digits make byte.Parse throw.
+    /// </summary>
+    public static byte[] HexToBytes(string hex)
+    {
+        if (hex.Length % 2 != 0)
+        {
+            throw new ArgumentException();
+        }
+
+        byte[] arr = new byte[hex.Length >> 1];
+
+        for (int i = 0; i < arr.Length; ++i)
+        {
+            string tempStr = hex.Substring(i * 2, 2);
+
+            arr[i] = (byte)((byte.Parse(tempStr, NumberStyles.HexNumber,CultureInfo.InvariantCulture)));
+
+        }
+        return arr;
+    }
+}

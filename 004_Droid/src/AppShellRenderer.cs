@@ -1,0 +1,60 @@
+using Android.Content;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Google.Android.Material.AppBar;
+using Android.Graphics;
+using Android.Widget;
+using AndroidX.AppCompat.Widget;
+
+[assembly: ExportRenderer(typeof(ShellHost), typeof(CustomShellRenderer))]
+
+public class CustomShellRenderer : ShellRenderer
+{
+	public CustomShellRenderer(Context context) : base(context)
+	{
+	}
+
+	/// <summary>
+	/// Supplies a tracker whose appearance methods do nothing, so shell toolbar colors are not
+	/// applied.
+	/// </summary>
+	protected override IShellToolbarAppearanceTracker CreateToolbarAppearanceTracker()
+	{
+		return new ShellToolbarAppearanceTracker((ShellHost)this.Element);
+	}
+}
+
+public class ShellToolbarAppearanceTracker : IShellToolbarAppearanceTracker
+{
+	readonly ShellHost _appShell;
+
+	public ShellToolbarAppearanceTracker(ShellHost appShell)
+	{
+		_appShell = appShell;
+	}
+
+	public void Dispose()
+	{
+	}
+
+	public void ResetAppearance(AndroidX.AppCompat.Widget.Toolbar toolbar, IShellToolbarTracker toolbarTracker)
+	{
+	}
+
+	public void SetAppearance(AndroidX.AppCompat.Widget.Toolbar toolbar, IShellToolbarTracker toolbarTracker, ShellAppearance appearance)
+	{
+	}
+
+	/// <summary>
+	/// Returns the pixel width of the text at the default TextView paint size.
+	/// </summary>
+	public double MeasureTextWidth(string str1)
+    {
+		Rect rect1 = new Rect();
+
+		TextView textView = new TextView(Forms.Context);
+		textView.Paint.GetTextBounds(str1, 0, str1.Length, rect1);
+
+		return rect1.Width();
+	}
+}
