@@ -1,9 +1,27 @@
 using FFImageLoading.Svg.Forms;
 using DraleTix.Resources;
+using DraleTix.Templates;
 using Xamarin.Forms;
 
 public partial class IdRegisterPage : ContentPage
 {
+	private SettingsHeader titleTemplate;
+	private Label registerLabel;
+	private Label pinInfoLabel;
+	private Label phoneInfoLabel;
+	private Label lblRegistersucces;
+	private Label lblRegistersuccesInfo;
+	private SecureEntry pinCodeEntry1;
+	private SecureEntry pinCodeEntry2;
+	private SecureEntry pinCodeEntry3;
+	private SecureEntry pinCodeEntry4;
+	private SecureEntry countryEntry;
+	private SecureEntry telephoneEntry;
+	private ContentView popupRegisterStatusView;
+	private SvgCachedImage resultStatusImage;
+	private ActivityIndicator scanningActivityIndicator;
+	private Button btRegisterResult;
+
 	private void InitializeComponent()
 	{
 		BackgroundColor = ResourceColor("register_page_background_color");

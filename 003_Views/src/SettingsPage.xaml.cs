@@ -7,6 +7,8 @@ using System.Threading;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
+namespace DraleTix.Views;
+
 public partial class SettingsPage : ContentPage
 {
     private readonly JObject contentData;
@@ -94,7 +96,7 @@ public partial class SettingsPage : ContentPage
 
         DependencyService.Get<ILogSink>().WriteWarning("settings_page_navigation_bar_background_color");
 
-        if (BluetoothHelper.getInstance().isBLEOn())
+        if (BluetoothHelper.GetInstance().IsBluetoothOn())
         {
             titleTemplate.BLEIcon = "bluetooth_on.svg";
         }

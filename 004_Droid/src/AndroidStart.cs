@@ -4,6 +4,9 @@ using Android.Content;
 using Android.Runtime;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ResolutionGroupName("DraleTix")]
+[assembly: Xamarin.Forms.ExportEffect(typeof(LongClickEffect), "LongClickEffect")]
+
 /// <summary>
 /// Started service with no binding; it only posts a status notification and keeps no state between
 /// starts.

@@ -1,12 +1,12 @@
 using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using Google.Android.Material.AppBar;
 using Android.Graphics;
+using Rect = Android.Graphics.Rect;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 
-[assembly: ExportRenderer(typeof(ShellHost), typeof(CustomShellRenderer))]
+[assembly: ExportRenderer(typeof(AppShell), typeof(CustomShellRenderer))]
 
 public class CustomShellRenderer : ShellRenderer
 {
@@ -20,15 +20,15 @@ public class CustomShellRenderer : ShellRenderer
 	/// </summary>
 	protected override IShellToolbarAppearanceTracker CreateToolbarAppearanceTracker()
 	{
-		return new ShellToolbarAppearanceTracker((ShellHost)this.Element);
+		return new ShellToolbarAppearanceTracker((AppShell)this.Element);
 	}
 }
 
 public class ShellToolbarAppearanceTracker : IShellToolbarAppearanceTracker
 {
-	readonly ShellHost _appShell;
+	readonly AppShell _appShell;
 
-	public ShellToolbarAppearanceTracker(ShellHost appShell)
+	public ShellToolbarAppearanceTracker(AppShell appShell)
 	{
 		_appShell = appShell;
 	}

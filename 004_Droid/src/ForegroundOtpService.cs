@@ -4,7 +4,6 @@ using Android.Content;
 using Android.OS;
 using Android.Gms.Auth.Api.Phone;
 using System.Text;
-using Android.Gms.Tasks;
 using DraleTix.Droid;
 using Xamarin.Forms;
 using Android.Gms.Common.Apis;

@@ -4,6 +4,8 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
+using DraleTix;
+using DraleTix.Droid;
 using FFImageLoading.Forms.Platform;
 using Plugin.CurrentActivity;
 using Plugin.Fingerprint;
@@ -33,7 +35,10 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
     protected override void OnCreate(Bundle savedInstanceState)
     {
         CachedImageRenderer.Init(true);
-        DependencyService.Register<PlatformService, AndroidPlatformService>();
+        DependencyService.Register<ILogSink, StatusBarHelper>();
+        DependencyService.Register<IStatusReporter, SmsRetrieverHelper>();
+        DependencyService.Register<IPairingSession, NotificationService2>();
+        DependencyService.Register<IDeviceController, DeviceController>();
 
         Plugin.Fingerprint.CrossFingerprint.SetCurrentActivityResolver(() => this);
 
@@ -42,6 +47,7 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
         createNotificationChannel();
 
         Xamarin.Essentials.Platform.Init(this, savedInstanceState);
+        new ToolkitInitializer().InitializeToolkit();
         Xamarin.Forms.Forms.Init(this, savedInstanceState);
         LoadApplication(new FormsApplication());
 
@@ -74,6 +80,19 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
         // first start as well.
         OnNewIntent(Intent);
         connectServiceObserver();
+    }
+
+    /// <summary>
+    /// A tapped security-level-3 notification is left for the app to authenticate, as NotificationService does.
+    /// </summary>
+    protected override void OnNewIntent(Intent intent)
+    {
+        base.OnNewIntent(intent);
+        if (intent?.GetStringExtra("isSL3notification") == "true")
+        {
+            Preferences.Set("Authenticate", intent.GetStringExtra("deviceID"));
+            Preferences.Set("Title", intent.GetStringExtra("title"));
+        }
     }
 
     private void connectServiceObserver()

@@ -41,7 +41,7 @@ public class NotificationService : Service
             // away.
             MessagingCenter.Send(deviceId, "NotificationClicked");
 
-            DependencyService.Get<ForegroundServiceBase>().AcknowledgeEvent(deviceId);
+            DependencyService.Get<IPairingSession>().SelectDevice(deviceId);
         });
 
         return StartCommandResult.NotSticky;

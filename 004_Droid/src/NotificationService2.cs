@@ -11,8 +11,17 @@ using Newtonsoft.Json.Linq;
 using Plugin.CurrentActivity;
 using Xamarin.Essentials;
 
-public class NotificationService2 : ForegroundServiceBase
+public class NotificationService2 : IPairingSession
 {
+    void IPairingSession.BeginPairing(string title, string message, string deviceId, int securityLevel, string channelId) =>
+        ShowSecurityNotification(title, message, deviceId, securityLevel, channelId);
+
+    void IPairingSession.SendCredentials(string message, string deviceId, string channelId) => ShowNotification(message, deviceId, channelId);
+
+    void IPairingSession.SelectDevice(string deviceId) => CancelNotification(deviceId);
+
+    void IPairingSession.CancelPairing() => CancelAllNotifications();
+
     private const int AppNameTextId = 2131296339;
 
     private const int TitleTextId = 2131296732;
@@ -29,7 +38,7 @@ public class NotificationService2 : ForegroundServiceBase
 
     private const int SmallIconId = 2131558401;
 
-    private readonly ConfigLoader configLoader;
+    private readonly SettingsProvider configLoader;
 
     private readonly JObject configuration;
 
@@ -41,7 +50,7 @@ public class NotificationService2 : ForegroundServiceBase
 
     public RemoteViews NotificationView;
 
-    private NotificationIdStore notificationIdStore = new NotificationIdStore();
+    private KeyIdMap notificationIdStore = new KeyIdMap();
 
     static NotificationService2()
     {
@@ -50,10 +59,10 @@ public class NotificationService2 : ForegroundServiceBase
 
     public NotificationService2()
     {
-        configLoader = new ConfigLoader();
+        configLoader = new SettingsProvider();
         // Blocks on the async config load in the constructor; the app name is read once and reused
         // for every notification.
-        configuration = configLoader.GetAppConfiguration().Result;
+        configuration = configLoader.GetCustomSettings().Result;
         appName = configuration.Value<string>("application_name");
     }
 
@@ -61,7 +70,7 @@ public class NotificationService2 : ForegroundServiceBase
     {
         if (notificationManager != null)
         {
-            int notificationId = notificationIdStore.GetNotificationId(deviceId);
+            int notificationId = notificationIdStore.GetOrAddId(deviceId);
             notificationManager.Cancel(notificationId);
         }
     }
@@ -105,7 +114,7 @@ public class NotificationService2 : ForegroundServiceBase
         this.notificationManager = NotificationManagerCompat.From(context);
         // The notification manager is only set once something is shown, so the cancel methods do
         // nothing before that.
-        int notificationId = this.notificationIdStore.GetNotificationId(deviceId);
+        int notificationId = this.notificationIdStore.GetOrAddId(deviceId);
         this.notificationManager.Notify(notificationId, builder.Build());
     }
 
@@ -115,7 +124,7 @@ public class NotificationService2 : ForegroundServiceBase
         // The same id is the notification id, the PendingIntent request code for both the service
         // and activity intents, and the value sent back in extras, so the handler can cancel
         // exactly this prompt; two devices mapping to one id would replace each other's prompt.
-        int notificationId = this.notificationIdStore.GetNotificationId(deviceId);
+        int notificationId = this.notificationIdStore.GetOrAddId(deviceId);
 
         Intent serviceIntent = new Intent(context, typeof(NotificationService));
         serviceIntent.AddFlags(ActivityFlags.FromBackground);

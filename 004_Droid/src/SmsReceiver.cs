@@ -6,7 +6,6 @@ using Android.Gms.Common.Apis;
 using Xamarin.Forms;
 using Android.OS;
 using Xamarin.Forms.PlatformConfiguration;
-using Android.Telephony;
 
 //Make sure to verify the status in onReceive() to ensure that the SMS was delivered before starting the confirmation UX.
 

@@ -3,8 +3,16 @@ using Android.OS;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-public class StatusBarHelper : PlatformServiceBase
+public class StatusBarHelper : ILogSink
 {
+    void ILogSink.SetVerbose(bool verbose) => SetStatusBarVisible(verbose);
+
+    void ILogSink.WriteInfo(string message) => SetStatusBarColor(message);
+
+    void ILogSink.WriteWarning(string message) => SetNavigationBarColor(message);
+
+    void ILogSink.WriteError(string message) => ShowToast(message);
+
     public void SetNavigationBarColor(string colorKey)
     {
         // Setting bar colours needs Lollipop or later, so older versions return without doing

@@ -1,4 +1,3 @@
-using DraleTix.Controls;
 using Newtonsoft.Json.Linq;
 using Plugin.Permissions.Abstractions;
 using Xamarin.Essentials;
@@ -13,10 +12,16 @@ namespace DraleTix.Views
         private bool                    isInitialized;
         private readonly SettingsProvider configService;
         private readonly JObject        onboardingConfig;
+        private Frame                   headerFrame;
+        private Label                   titleLabel;
+        private Label                   subtitleLabel;
+        private CarouselView            onboardingCarousel;
+        private StackLayout             contentLayout;
+        private IndicatorView           pageIndicator;
 
         public OnboardingPage()
         {
-            InitializeComponent2();
+            InitializeComponent();
             // Only these two device models get narrower horizontal padding; all others keep the
             // layout's own padding.
             if (DeviceInfo.Model == "iPhone6,2" || DeviceInfo.Model == "iPhone8,4")
@@ -78,6 +83,16 @@ namespace DraleTix.Views
             {
                 InitializeComponent();
             }
+        }
+
+        /// <summary>
+        /// Builds the page anew on a fresh name scope, and listens for its last slide.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            Xamarin.Forms.Internals.NameScope.SetNameScope(this, new Xamarin.Forms.Internals.NameScope());
+            InitializeComponent2();
+            ((OnboardingViewModel)BindingContext).LastOnboardingViewAppearing += OnLastOnboardingViewAppearing;
         }
 
         private void OnRetryClicked(object sender, System.EventArgs e)
