@@ -94,28 +94,32 @@ namespace Plugin.Permissions
     {
         public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
 
-        /// <summary>The Android permission behind each plug-in permission; the location ones share one.</summary>
-        static string AndroidName(Permission permission)
+        /// <summary>The Android permissions behind each plug-in permission; the location ones share one, and
+        /// LocationAlways adds background location.</summary>
+        static string[] AndroidNames(Permission permission)
         {
             switch (permission)
             {
-                case Permission.Camera: return "android.permission.CAMERA";
-                case Permission.Microphone: return "android.permission.RECORD_AUDIO";
+                case Permission.Camera: return new[] { "android.permission.CAMERA" };
+                case Permission.Microphone: return new[] { "android.permission.RECORD_AUDIO" };
                 case Permission.Location:
-                case Permission.LocationAlways:
-                case Permission.LocationWhenInUse: return "android.permission.ACCESS_FINE_LOCATION";
+                case Permission.LocationWhenInUse: return new[] { "android.permission.ACCESS_FINE_LOCATION" };
+                case Permission.LocationAlways: return new[] { "android.permission.ACCESS_FINE_LOCATION", "android.permission.ACCESS_BACKGROUND_LOCATION" };
                 default: throw new ArgumentOutOfRangeException(nameof(permission));
             }
         }
 
-        public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission) =>
-            Task.FromResult(!Phone.Permissions.TryGetValue(AndroidName(permission), out bool granted)
-                ? PermissionStatus.Unknown
-                : granted ? PermissionStatus.Granted : PermissionStatus.Denied);
+        public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission)
+        {
+            string[] names = AndroidNames(permission);
+            if (!names.All(Phone.Permissions.ContainsKey))
+                return Task.FromResult(PermissionStatus.Unknown);
+            return Task.FromResult(names.All(n => Phone.Permissions[n]) ? PermissionStatus.Granted : PermissionStatus.Denied);
+        }
 
         public Task<Dictionary<Permission, PermissionStatus>> RequestPermissionsAsync(params Permission[] permissions) =>
             Task.FromResult(permissions.ToDictionary(p => p, p =>
-                Xamarin.Essentials.Permissions.Ask(AndroidName(p)) ? PermissionStatus.Granted : PermissionStatus.Denied));
+                AndroidNames(p).Select(Xamarin.Essentials.Permissions.Ask).ToList().All(g => g) ? PermissionStatus.Granted : PermissionStatus.Denied));
 
         public void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
     }

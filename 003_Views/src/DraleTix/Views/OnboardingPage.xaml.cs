@@ -90,7 +90,7 @@ namespace DraleTix.Views
         /// </summary>
         private void InitializeComponent()
         {
-            Xamarin.Forms.Internals.NameScope.SetNameScope(this, new Xamarin.Forms.Internals.NameScope());
+            SetValue(Xamarin.Forms.Internals.NameScope.NameScopeProperty, new Xamarin.Forms.Internals.NameScope());
             InitializeComponent2();
             ((OnboardingViewModel)BindingContext).LastOnboardingViewAppearing += OnLastOnboardingViewAppearing;
         }
