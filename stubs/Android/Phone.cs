@@ -77,7 +77,7 @@ namespace AndroidHost
             StartedActivities.Clear(); Notifications.Clear(); Channels.Clear(); Toasts.Clear(); OpenedUris.Clear();
             FingerprintPrompts.Clear(); SmsRetrieverSessions = 0;
             StatusBarColor = null; NavigationBarColor = null; SystemUiVisibility = 0;
-            shownPage = null; shownApp = null; ShellRenderer = null;
+            shownPage = null; shownApp = null; ShellRenderer = null; focused = null;
         }
 
         static Assembly installed;
@@ -241,7 +241,11 @@ namespace AndroidHost
         {
             if (app.MainPage is Shell shell)
             {
-                shell.Navigated += (s, e) => Refresh();
+                shell.PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == nameof(Shell.CurrentState))
+                        Refresh();
+                };
                 Type rendererType = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerType(shell.GetType());
                 if (rendererType != null)
                 {
@@ -260,7 +264,33 @@ namespace AndroidHost
                 return;
             shownPage?.SendDisappearing();
             shownPage = current;
-            current?.SendAppearing();
+            if (current == null)
+                return;
+            current.SendAppearing();
+            HandleFocus(current);
+        }
+
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<VisualElement, object> focusable =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<VisualElement, object>();
+        static VisualElement focused;
+
+        /// <summary>As the native views do: a view asked to take the focus takes it from the one that had it.</summary>
+        static void HandleFocus(Element element)
+        {
+            if (element is VisualElement view && !focusable.TryGetValue(view, out _))
+            {
+                focusable.Add(view, null);
+                view.FocusChangeRequested += (s, e) =>
+                {
+                    if (e.Focus && focused != null && focused != view)
+                        focused.SetValue(VisualElement.IsFocusedPropertyKey, false);
+                    focused = e.Focus ? view : null;
+                    view.SetValue(VisualElement.IsFocusedPropertyKey, e.Focus);
+                    e.Result = true;
+                };
+            }
+            foreach (Element child in ((IElementController)element).LogicalChildren)
+                HandleFocus(child);
         }
 
         /// <summary>The user long-presses a view: the view's native view (made as a renderer would) gets the press.</summary>
