@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the app as the launcher does, on a phone reset to its defaults.
+/// Starts the app as the launcher does, in a new process on a phone reset to its defaults.
 /// </summary>
 public static class TestApp
 {
@@ -16,6 +16,7 @@ public static class TestApp
         Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
         Phone.Reset();
         HomePage.MobileIds.Clear();
+        ForegroundOtpService.IsActive = false;
         Phone.Install(typeof(MainActivity).Assembly);
         return (MainActivity)Phone.StartActivity(Phone.LauncherIntent());
     }
