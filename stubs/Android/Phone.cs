@@ -293,6 +293,13 @@ namespace AndroidHost
                 HandleFocus(child);
         }
 
+        /// <summary>The user taps a view: its tap gestures fire.</summary>
+        public static void Tap(View view)
+        {
+            foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                tap.SendTapped(view);
+        }
+
         /// <summary>The user long-presses a view: the view's native view (made as a renderer would) gets the press.</summary>
         public static void LongPress(VisualElement element) => Android.Views.View.For(element).PerformLongClick();
     }

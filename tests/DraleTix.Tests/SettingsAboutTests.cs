@@ -17,6 +17,8 @@ public class SettingsAboutTests
         return Assert.IsType<SettingsPage>(Phone.CurrentPage);
     }
 
+    static View NavigationIcon(SettingsHeader header) => ((Grid)header.Content).Children[0];
+
     [Fact]
     public async Task ChoosingFinnishLeavesANewShellOnSettingsInFinnish()
     {
@@ -59,6 +61,11 @@ public class SettingsAboutTests
         page.FindByName<ListView>("notifictionsListview").NotifyRowTapped(1, null);
         NotificationSettingsPage blocklist = Assert.IsType<NotificationSettingsPage>(Phone.CurrentPage);
         Assert.Equal("Blocklist", blocklist.Title);
+
+        Phone.Tap(NavigationIcon((SettingsHeader)((StackLayout)blocklist.Content).Children[0]));
+        Assert.Same(page, Phone.CurrentPage);
+        Phone.Tap(NavigationIcon(page.FindByName<SettingsHeader>("titleTemplate")));
+        Assert.True(Shell.Current.FlyoutIsPresented);
     }
 
     [Fact]

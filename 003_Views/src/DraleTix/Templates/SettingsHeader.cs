@@ -92,7 +92,7 @@ namespace DraleTix.Templates
         /// <summary>
         /// A back icon returns to the previous page; the menu icon opens the flyout.
         /// </summary>
-        public void OnNavigationIconTapped()
+        private void OnNavigationIconTapped()
         {
             if (NavigationIconBack)
             {
