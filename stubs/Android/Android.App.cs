@@ -67,8 +67,6 @@ namespace Android.App
         public virtual void OnBackPressed() { }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
-
-        public void Finish() => Phone.Finish(this);
     }
 
     public enum StartCommandResult { NotSticky = 2, Sticky = 1, RedeliverIntent = 3 }
@@ -193,8 +191,6 @@ namespace Android.Content
         }
 
         public void UnregisterReceiver(BroadcastReceiver receiver) => Phone.UnregisterReceiver(receiver);
-
-        public void SendBroadcast(Intent intent) => Phone.SendBroadcast(intent);
     }
 
     public class ComponentName
@@ -248,7 +244,6 @@ namespace Android.Content
         public Intent PutExtra(string name, object value) { Extras.Put(name, value); return this; }
 
         public string GetStringExtra(string name) => Extras.Get(name) as string;
-        public int GetIntExtra(string name, int defaultValue) => Extras.Get(name) is int i ? i : defaultValue;
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras.Get(name) is bool b ? b : defaultValue;
     }
 }

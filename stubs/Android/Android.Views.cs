@@ -215,7 +215,6 @@ namespace AndroidX.AppCompat.Widget
     public class Toolbar : Android.Views.ViewGroup
     {
         public Android.Graphics.Color? BackgroundColor { get; set; }
-        public string Title { get; set; }
     }
 }
 

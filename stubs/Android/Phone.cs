@@ -49,7 +49,6 @@ namespace AndroidHost
         static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
         static int startId;
         static Page shownPage;
-        static Xamarin.Forms.Application shownApp;
 
         public static Android.App.Application AppContext { get; } = new Android.App.Application();
 
@@ -77,7 +76,7 @@ namespace AndroidHost
             StartedActivities.Clear(); Notifications.Clear(); Channels.Clear(); Toasts.Clear(); OpenedUris.Clear();
             FingerprintPrompts.Clear(); SmsRetrieverSessions = 0;
             StatusBarColor = null; NavigationBarColor = null; SystemUiVisibility = 0;
-            shownPage = null; shownApp = null; ShellRenderer = null; focused = null;
+            shownPage = null; ShellRenderer = null; focused = null;
         }
 
         static Assembly installed;
@@ -126,8 +125,6 @@ namespace AndroidHost
         }
 
         public static void PressBack() => CurrentActivity?.OnBackPressed();
-
-        public static Service RunningService(Type type) => services.TryGetValue(type, out var s) ? s : null;
 
         /// <summary>Creates the service once, then hands it each start; a type that is no service is ignored.</summary>
         public static ComponentName StartService(Intent intent)
@@ -226,7 +223,6 @@ namespace AndroidHost
 
         internal static void Show(Xamarin.Forms.Application app, Context context)
         {
-            shownApp = app;
             app.PropertyChanged += (s, e) =>
             {
                 if (e.PropertyName == nameof(Xamarin.Forms.Application.MainPage))

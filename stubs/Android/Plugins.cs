@@ -256,7 +256,6 @@ namespace Xamarin.CommunityToolkit.Helpers
 {
     public static class XCT
     {
-        public static bool Initialized { get; private set; }
-        public static void Init() => Initialized = true;
+        public static void Init() { }
     }
 }

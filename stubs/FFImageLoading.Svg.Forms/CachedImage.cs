@@ -27,11 +27,8 @@ namespace FFImageLoading.Forms.Platform
 {
     public static class CachedImageRenderer
     {
-        public static bool Initialized { get; private set; }
-
         public static void Init(bool? enableFastRenderer)
         {
-            Initialized = true;
         }
     }
 }
