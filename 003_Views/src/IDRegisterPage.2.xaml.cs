@@ -195,6 +195,7 @@ public partial class IdRegisterPage : ContentPage
             await SecureStorage.SetAsync("countrycode", countryCode);
             await SecureStorage.SetAsync("telephone", telephone);
             int uuidLength = session.UuidFromHost.Length;
+            UuidKind uuidKind = uuidLength == 4 ? UuidKind.Uuid16 : uuidLength == 8 ? UuidKind.Uuid32 : UuidKind.Uuid128;
             HomePage.MobileIds.Add(new MobileIdViewModel
             {
                 encryptionKey = HexConverter.HexToBytes(session.EncryptionKey),
@@ -202,8 +203,8 @@ public partial class IdRegisterPage : ContentPage
                 applicationId = session.ApplicationId,
                 sender = session.HostName,
                 registerDate = DateTime.Now,
-                uuidType = uuidLength == 4 ? UuidKind.Uuid16 : uuidLength == 8 ? UuidKind.Uuid32 : UuidKind.Uuid128,
-                uuidBitLength = uuidLength == 4 ? 16 : uuidLength == 8 ? 32 : 128
+                uuidType = uuidKind,
+                uuidBitLength = (int)uuidKind
             });
         }
         registered = session.Success;

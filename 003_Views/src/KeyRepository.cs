@@ -35,11 +35,14 @@ public class KeyRecord
     public int SecurityLevel { get; set; }
 }
 
+/// <summary>
+/// Each kind's value is its bit length.
+/// </summary>
 public enum UuidKind
 {
-    Uuid16,
-    Uuid32,
-    Uuid128
+    Uuid16 = 16,
+    Uuid32 = 32,
+    Uuid128 = 128
 }
 
 /// <summary>
