@@ -9,7 +9,7 @@ public class AppShell : Shell
 {
     public AppShell()
     {
-        Items.Add(new ShellContent { Route = "onboarding", ContentTemplate = new DataTemplate(typeof(OnboardingPage)) });
+        Items.Add(new ShellContent { Route = "onboarding", FlyoutItemIsVisible = false, ContentTemplate = new DataTemplate(typeof(OnboardingPage)) });
         Items.Add(new ShellContent { Route = "home", Title = Strings.sidemenu_home, ContentTemplate = new DataTemplate(typeof(HomePage)) });
         Items.Add(new ShellContent { Route = "settings", Title = Strings.settings, ContentTemplate = new DataTemplate(typeof(SettingsPage)) });
         Items.Add(new ShellContent { Route = "about", Title = Strings.sidemenu_about, ContentTemplate = new DataTemplate(typeof(AboutPage)) });

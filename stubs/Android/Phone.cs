@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
 using Android.App;
 using Android.Content;
@@ -97,6 +98,9 @@ namespace AndroidHost
         /// already is paused, handed the intent and resumed. An intent for no class of the app is only recorded.</summary>
         public static Activity StartActivity(Intent intent)
         {
+            // Android's main thread always has a synchronization context: the thread that runs the app gets one too.
+            if (SynchronizationContext.Current == null)
+                SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
             StartedActivities.Add(intent);
             Type type = intent.ComponentType;
             if (type == null || !typeof(Activity).IsAssignableFrom(type))

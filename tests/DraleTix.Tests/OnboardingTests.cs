@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using AndroidHost;
 using DraleTix.Views;
 using Xamarin.Forms;
@@ -43,6 +44,22 @@ public class OnboardingTests
 
         Assert.IsType<HomePage>(Phone.CurrentPage);
         Assert.True(Phone.Permissions[Camera]);
+    }
+
+    [Fact]
+    public void BackFromTheHomePageOnboardingOpenedShowsHomeInTheShell()
+    {
+        // The example's console host runs the app on a thread with no synchronization context.
+        SynchronizationContext.SetSynchronizationContext(null);
+        TestApp.Start();
+        Skip();
+        TapSlideButton();
+
+        Phone.PressBack();
+
+        Assert.IsType<HomePage>(Phone.CurrentPage);
+        Assert.Empty(Shell.Current.Navigation.ModalStack);
+        Assert.IsType<HomePage>(Shell.Current.CurrentPage);
     }
 
     [Fact]
