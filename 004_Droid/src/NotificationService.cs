@@ -33,6 +33,7 @@ public class NotificationService : Service
                 Context context = Android.App.Application.Context;
                 Intent launchIntent = context.PackageManager.GetLaunchIntentForPackage(context.PackageName);
                 context.StartActivity(launchIntent);
+                StopSelf(startId);
 
                 return;
             }
@@ -42,6 +43,7 @@ public class NotificationService : Service
             MessagingCenter.Send(deviceId, "NotificationClicked");
 
             DependencyService.Get<IPairingSession>().SelectDevice(deviceId);
+            StopSelf(startId);
         });
 
         return StartCommandResult.NotSticky;

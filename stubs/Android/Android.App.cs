@@ -67,6 +67,11 @@ namespace Android.App
         public virtual void OnBackPressed() { }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
+
+        /// <summary>The device's user answers the dialog, and the answers come back to the activity.</summary>
+        public void RequestPermissions(string[] permissions, int requestCode) =>
+            OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p =>
+                Xamarin.Essentials.Permissions.Ask(p) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied).ToArray());
     }
 
     public enum StartCommandResult { NotSticky = 2, Sticky = 1, RedeliverIntent = 3 }
@@ -84,6 +89,15 @@ namespace Android.App
         public void StartForeground(int id, Notification notification) => Phone.Notifications[id] = notification;
 
         public void StopSelf() => Phone.StopService(new Android.Content.Intent(this, GetType()));
+
+        internal int LastStartId;
+
+        /// <summary>Stops the service unless it was started again after the start with this id.</summary>
+        public void StopSelf(int startId)
+        {
+            if (startId == LastStartId)
+                StopSelf();
+        }
     }
 
     public class Notification

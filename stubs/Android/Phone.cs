@@ -142,7 +142,8 @@ namespace AndroidHost
                 services[type] = service;
                 service.OnCreate();
             }
-            service.OnStartCommand(intent, 0, ++startId);
+            service.LastStartId = ++startId;
+            service.OnStartCommand(intent, 0, startId);
             return new ComponentName(PackageName, type.Name);
         }
 

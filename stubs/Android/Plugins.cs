@@ -1,7 +1,8 @@
 // Stand-ins for the plug-ins the app uses, which are not served here: Plugin.Fingerprint (a sensor that refuses unless
 // the device was told a finger is accepted), Plugin.Permissions (a status per permission; the device's user allows a
-// request unless the device was told to deny it), Xamarin.Essentials (device values held by AndroidHost.Phone),
-// MagicGradients (views for the XAML, nothing drawn) and Xamarin.CommunityToolkit (XCT.Init).
+// request unless the device was told to deny it), Xamarin.Essentials (device values held by AndroidHost.Phone; a
+// permission request is answered through the activity), MagicGradients (views for the XAML, nothing drawn) and
+// Xamarin.CommunityToolkit (XCT.Init).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -192,7 +193,27 @@ namespace Xamarin.Essentials
 
     public static class Platform
     {
-        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle) { }
+        static Android.App.Activity activity;
+        static int lastRequestCode;
+        static readonly Dictionary<int, TaskCompletionSource<bool>> requests = new Dictionary<int, TaskCompletionSource<bool>>();
+
+        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle) => Platform.activity = activity;
+
+        /// <summary>Asks through the activity; the request ends when the activity hands the answers on here.</summary>
+        internal static Task<bool> RequestPermissions(string[] permissions)
+        {
+            var request = new TaskCompletionSource<bool>();
+            int requestCode = ++lastRequestCode;
+            requests[requestCode] = request;
+            activity.RequestPermissions(permissions, requestCode);
+            return request.Task;
+        }
+
+        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
+        {
+            if (requests.TryGetValue(requestCode, out var request) && requests.Remove(requestCode))
+                request.SetResult(grantResults.All(g => g == Android.Content.PM.Permission.Granted));
+        }
     }
 
     public static partial class Permissions
@@ -205,14 +226,13 @@ namespace Xamarin.Essentials
             return granted;
         }
 
-        /// <summary>True when every runtime permission of the set was granted.</summary>
+        /// <summary>True when every runtime permission of the set is granted; the user is asked unless they all are.</summary>
         public static Task<bool> RequestAsync<TPermission>() where TPermission : BasePermission, new()
         {
-            var permission = new TPermission();
-            bool granted = true;
-            foreach (var required in permission.RequiredPermissions.Where(p => p.isRuntime))
-                granted &= Ask(required.androidPermission);
-            return Task.FromResult(granted);
+            string[] runtime = new TPermission().RequiredPermissions.Where(p => p.isRuntime).Select(p => p.androidPermission).ToArray();
+            if (runtime.All(p => Phone.Permissions.TryGetValue(p, out bool granted) && granted))
+                return Task.FromResult(true);
+            return Platform.RequestPermissions(runtime);
         }
 
         public abstract class BasePermission

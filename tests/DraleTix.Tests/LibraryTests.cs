@@ -147,6 +147,10 @@ public class LibraryTests
     {
         TestApp.Start();
         Assert.True(Phone.Permissions["android.permission.BLUETOOTH_SCAN"]);
+        Phone.Permissions.Clear();
+        Task<bool> request = Xamarin.Essentials.Permissions.RequestAsync<BluetoothPermissions>();
+        Assert.True(request.IsCompleted, "the answer reached Essentials through MainActivity");
+        Assert.True(await request);
         Assert.StartsWith("Any raw assets", await new AssetTextReader().ReadAssetAsync("AboutAssets.txt"));
 
         Phone.Reset();
