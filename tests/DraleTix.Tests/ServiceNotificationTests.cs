@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -19,9 +20,10 @@ public class ServiceNotificationTests
 
     void ListenForClicks() => MessagingCenter.Subscribe<string>(this, "NotificationClicked", id => { lock (clicked) clicked.Add(id); });
 
-    async Task AwaitClick()
+    /// <summary>The tap's work runs on a worker thread; waits until it has sent the click and reached its last step.</summary>
+    async Task AwaitClick(Func<bool> lastStepDone)
     {
-        for (int i = 0; i < 200 && clicked.Count == 0; i++)
+        for (int i = 0; i < 200 && !(clicked.Count > 0 && lastStepDone()); i++)
             await Task.Delay(10);
     }
 
@@ -102,7 +104,7 @@ public class ServiceNotificationTests
         int id = Phone.Notifications.Keys.Single();
         Assert.Equal("Front door", Phone.Notifications[id].ContentView.Texts[TitleTextId]);
         Phone.TapNotificationView(id, ContentContainerId);
-        await AwaitClick();
+        await AwaitClick(() => Phone.Notifications.Count == 0);
 
         Assert.Equal("door-1", clicked.Single());
         Assert.Empty(Phone.Notifications);
@@ -117,7 +119,7 @@ public class ServiceNotificationTests
         Notifications.BeginPairing("Front door", "Confirm the opening", "door-1", 3, "symeria");
 
         Phone.TapNotification(Phone.Notifications.Keys.Single());
-        await AwaitClick();
+        await AwaitClick(() => !Phone.Preferences.ContainsKey("Authenticate"));
 
         Assert.Equal("door-1", clicked.Single());
         Assert.Equal("Front door", Phone.FingerprintPrompts.Single());
