@@ -7,7 +7,7 @@ namespace DraleTix.Views
 {
     public partial class OnboardingPage : ContentPage
     {
-        private void InitializeComponent2()
+        private void BuildLayout()
         {
             // iOS gets slightly larger header fonts and different button margins from the other
             // platforms.
@@ -162,7 +162,7 @@ namespace DraleTix.Views
             rootLayout.Children.Add(bottomIndicator);
 
             // This reuses the page's existing name scope or creates one. RegisterName throws if a
-            // name is already registered, so this method must run only once per page instance.
+            // name is already registered, so each run needs the fresh scope InitializeComponent sets.
             INameScope nameScope = NameScope.GetNameScope(this) ?? new NameScope();
             NameScope.SetNameScope(this, nameScope);
             nameScope.RegisterName("TitleBarBackground", titleBarBackground);

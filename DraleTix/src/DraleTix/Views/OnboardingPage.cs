@@ -91,7 +91,7 @@ namespace DraleTix.Views
         private void InitializeComponent()
         {
             SetValue(Xamarin.Forms.Internals.NameScope.NameScopeProperty, new Xamarin.Forms.Internals.NameScope());
-            InitializeComponent2();
+            BuildLayout();
             ((OnboardingViewModel)BindingContext).LastOnboardingViewAppearing += OnLastOnboardingViewAppearing;
         }
 
