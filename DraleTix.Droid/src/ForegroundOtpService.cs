@@ -41,8 +41,8 @@ public override void OnCreate()
 
         CreateServiceChannel(); // Creates required notification channel for foreground service
 
-        var notificationService = new NotificationService2();
-        var notification = notificationService.CreateOngoingNotification();
+        var notificationHelper = new NotificationHelper();
+        var notification = notificationHelper.CreateOngoingNotification();
         // The id 10000 must match the Cancel call in OnDestroy.
         StartForeground(10000, notification); // Start service in the foreground
         mSmsMonitor.StartListenScreenStateChanges();

@@ -37,7 +37,7 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
         CachedImageRenderer.Init(true);
         DependencyService.Register<ILogSink, StatusBarHelper>();
         DependencyService.Register<IStatusReporter, SmsRetrieverHelper>();
-        DependencyService.Register<IPairingSession, NotificationService2>();
+        DependencyService.Register<IPairingSession, NotificationHelper>();
         DependencyService.Register<IDeviceController, DeviceController>();
 
         Plugin.Fingerprint.CrossFingerprint.SetCurrentActivityResolver(() => this);

@@ -1,38 +1,8 @@
 using System;
-using Android.App;
-using Android.Content;
-using Android.Runtime;
 using Xamarin.Forms.Platform.Android;
 
 [assembly: Xamarin.Forms.ResolutionGroupName("DraleTix")]
 [assembly: Xamarin.Forms.ExportEffect(typeof(LongClickEffect), "LongClickEffect")]
-
-/// <summary>
-/// Started service with no binding; it only posts a status notification and keeps no state between
-/// starts.
-/// </summary>
-[Service(Exported = false)]
-public class NotificationService3 : Service
-{
-    public override Android.OS.IBinder OnBind(Intent intent)
-    {
-        return null;
-    }
-
-    public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
-    {
-        NotificationManager notificationManager = GetSystemService(Context.NotificationService) as NotificationManager;
-        NotificationService2 notification = new NotificationService2();
-        var build = notification.CreateOngoingNotification();
-        // Reusing the fixed id 10000 replaces the previous notification instead of stacking a new
-        // one on every start.
-        notificationManager.Notify(10000, build);
-        // NotSticky: if the process is killed, Android does not recreate the service until it is
-        // started again.
-        return StartCommandResult.NotSticky;
-    }
-}
-
 
 public class LongClickEffect : PlatformEffect
 {

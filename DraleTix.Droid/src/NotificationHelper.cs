@@ -11,7 +11,7 @@ using Newtonsoft.Json.Linq;
 using Plugin.CurrentActivity;
 using Xamarin.Essentials;
 
-public class NotificationService2 : IPairingSession
+public class NotificationHelper : IPairingSession
 {
     void IPairingSession.BeginPairing(string title, string message, string deviceId, int securityLevel, string channelId) =>
         ShowSecurityNotification(title, message, deviceId, securityLevel, channelId);
@@ -52,12 +52,12 @@ public class NotificationService2 : IPairingSession
 
     private KeyIdMap notificationIdStore = new KeyIdMap();
 
-    static NotificationService2()
+    static NotificationHelper()
     {
         ChannelId = "symeria";
     }
 
-    public NotificationService2()
+    public NotificationHelper()
     {
         configLoader = new SettingsProvider();
         // Blocks on the async config load in the constructor; the app name is read once and reused
@@ -298,7 +298,7 @@ public class NotificationService2 : IPairingSession
     {
         Context context = Android.App.Application.Context;
 
-        Intent toggleIntent = new Intent(context, typeof(NotificationService3));
+        Intent toggleIntent = new Intent(context, typeof(NotificationToggleService));
         toggleIntent.AddFlags(ActivityFlags.FromBackground);
 
         // This flips the shared flag on every call, so each build shows the opposite state of the
