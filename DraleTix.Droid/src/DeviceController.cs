@@ -11,27 +11,27 @@ using Plugin.CurrentActivity;
 /// </summary>
 public class DeviceController : IDeviceController
 {
-    public void Open()
+    public void OpenAppSettings()
     {
         Start(new Intent(Settings.ActionApplicationDetailsSettings).SetData(Android.Net.Uri.Parse("package:" + Android.App.Application.Context.PackageName)));
     }
 
-    public void Disconnect()
+    public void OpenNotificationSettings()
     {
         Start(new Intent(Settings.ActionAppNotificationSettings).PutExtra(Settings.ExtraAppPackage, Android.App.Application.Context.PackageName));
     }
 
-    public void Stop()
+    public void OpenBatterySettings()
     {
         Start(new Intent(Settings.ActionIgnoreBatteryOptimizationSettings));
     }
 
-    public bool IsReady()
+    public bool IsBluetoothOn()
     {
         return BluetoothAdapter.DefaultAdapter?.IsEnabled == true;
     }
 
-    public int GetCount()
+    public int GetSdkLevel()
     {
         return (int)Build.VERSION.SdkInt;
     }

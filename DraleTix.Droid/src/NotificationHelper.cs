@@ -13,15 +13,6 @@ using Xamarin.Essentials;
 
 public class NotificationHelper : IPairingSession
 {
-    void IPairingSession.BeginPairing(string title, string message, string deviceId, int securityLevel, string channelId) =>
-        ShowSecurityNotification(title, message, deviceId, securityLevel, channelId);
-
-    void IPairingSession.SendCredentials(string message, string deviceId, string channelId) => ShowNotification(message, deviceId, channelId);
-
-    void IPairingSession.SelectDevice(string deviceId) => CancelNotification(deviceId);
-
-    void IPairingSession.CancelPairing() => CancelAllNotifications();
-
     private const int AppNameTextId = 2131296339;
 
     private const int TitleTextId = 2131296732;

@@ -42,7 +42,7 @@ public class NotificationService : Service
             // away.
             MessagingCenter.Send(deviceId, "NotificationClicked");
 
-            DependencyService.Get<IPairingSession>().SelectDevice(deviceId);
+            DependencyService.Get<IPairingSession>().CancelNotification(deviceId);
             StopSelf(startId);
         });
 

@@ -2,10 +2,6 @@ using Android.Gms.Auth.Api.Phone;
 
 public class SmsRetrieverHelper : IStatusReporter
 {
-    string IStatusReporter.GetStatusText() => GetAppSignatureHash();
-
-    void IStatusReporter.ClearStatus() => StartSmsListener();
-
     public string GetAppSignatureHash()
     {
         return new AppHashGenerator().ComputeAppHash(global::Android.App.Application.Context);

@@ -5,14 +5,6 @@ using Xamarin.Forms.Platform.Android;
 
 public class StatusBarHelper : ILogSink
 {
-    void ILogSink.SetVerbose(bool verbose) => SetStatusBarVisible(verbose);
-
-    void ILogSink.WriteInfo(string message) => SetStatusBarColor(message);
-
-    void ILogSink.WriteWarning(string message) => SetNavigationBarColor(message);
-
-    void ILogSink.WriteError(string message) => ShowToast(message);
-
     public void SetNavigationBarColor(string colorKey)
     {
         // Setting bar colours needs Lollipop or later, so older versions return without doing
@@ -43,7 +35,7 @@ public class StatusBarHelper : ILogSink
             ((Color)colorObject).ToAndroid());
     }
 
-    public void SetStatusBarVisible(bool value)
+    public void SetStatusBarIconsDark(bool value)
     {
         // The light-status-bar flag needs API 23 (M) or later.
         if (Build.VERSION.SdkInt < BuildVersionCodes.M)

@@ -14,6 +14,6 @@ public class BluetoothHelper
 
     public bool IsBluetoothOn()
     {
-        return DependencyService.Get<IDeviceController>().IsReady();
+        return DependencyService.Get<IDeviceController>().IsBluetoothOn();
     }
 }

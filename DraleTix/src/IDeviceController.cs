@@ -1,13 +1,13 @@
 public interface IDeviceController
 {
-    void Open();
-    void Disconnect();
-    void Stop();
+    void OpenAppSettings();
+    void OpenNotificationSettings();
+    void OpenBatterySettings();
     /// <summary>
-    /// Only IsReady and GetCount report anything back; the other calls return no result.
+    /// Only IsBluetoothOn and GetSdkLevel report anything back; the other calls return no result.
     /// </summary>
-    bool IsReady();
+    bool IsBluetoothOn();
     void Restart();
-    int GetCount();
+    int GetSdkLevel();
     void Calibrate();
 }

@@ -1,10 +1,10 @@
 public interface ILogSink
 {
-    void WriteInfo(string message);
-    void WriteWarning(string message);
+    void SetStatusBarColor(string colorKey);
+    void SetNavigationBarColor(string colorKey);
     /// <summary>
-    /// Verbosity is a switch on the whole sink, not a level per message.
+    /// True gives the status bar dark icons; false clears that again.
     /// </summary>
-    void SetVerbose(bool verbose);
-    void WriteError(string message);
+    void SetStatusBarIconsDark(bool value);
+    void ShowToast(string message);
 }

@@ -1,10 +1,10 @@
 public interface IPairingSession
 {
     /// <summary>
-    /// The timeout's unit is not fixed by this contract; SendCredentials repeats the credentials.
+    /// A tap on a security-level-3 notification asks for a fingerprint first; lower levels are acknowledged at once.
     /// </summary>
-    void BeginPairing(string deviceId, string userName, string password, int timeout, string parameters);
-    void SendCredentials(string deviceId, string userName, string password);
-    void SelectDevice(string deviceId);
-    void CancelPairing();
+    void ShowSecurityNotification(string title, string message, string deviceId, int securityLevel, string channelId);
+    void ShowNotification(string message, string deviceId, string channelId);
+    void CancelNotification(string deviceId);
+    void CancelAllNotifications();
 }

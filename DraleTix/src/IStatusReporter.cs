@@ -1,8 +1,8 @@
 public interface IStatusReporter
 {
     /// <summary>
-    /// Status is exposed only as text; clearing it is a separate call.
+    /// An SMS reaches the listener that StartSmsListener starts only when it carries this hash.
     /// </summary>
-    string GetStatusText();
-    void ClearStatus();
+    string GetAppSignatureHash();
+    void StartSmsListener();
 }

@@ -10,8 +10,8 @@ internal class OtpSubscriber
     if (!(Xamarin.Forms.Device.RuntimePlatform == "Android"))
       return;
     Xamarin.Forms.MessagingCenter.Subscribe<string>(subscriber, "ReceivedOTP", new System.Action<string>(handler.HandleOtp));
-    Xamarin.Forms.DependencyService.Get<IStatusReporter>().ClearStatus();
-    string str = System.Web.HttpUtility.UrlEncode(Xamarin.Forms.DependencyService.Get<IStatusReporter>().GetStatusText());
+    Xamarin.Forms.DependencyService.Get<IStatusReporter>().StartSmsListener();
+    string str = System.Web.HttpUtility.UrlEncode(Xamarin.Forms.DependencyService.Get<IStatusReporter>().GetAppSignatureHash());
     System.Console.WriteLine("Session2 - Hashkey: " + str);
   }
 

@@ -91,10 +91,10 @@ public partial class SettingsPage : ContentPage
         Console.WriteLine("SettingsPage - OnAppearing()");
         bool icons = contentData.Value<bool>("status_bar_icons_dark");
 
-        DependencyService.Get<ILogSink>().SetVerbose(icons);
-        DependencyService.Get<ILogSink>().WriteInfo("settings_page_status_bar_background_color");
+        DependencyService.Get<ILogSink>().SetStatusBarIconsDark(icons);
+        DependencyService.Get<ILogSink>().SetStatusBarColor("settings_page_status_bar_background_color");
 
-        DependencyService.Get<ILogSink>().WriteWarning("settings_page_navigation_bar_background_color");
+        DependencyService.Get<ILogSink>().SetNavigationBarColor("settings_page_navigation_bar_background_color");
 
         if (BluetoothHelper.GetInstance().IsBluetoothOn())
         {
@@ -165,7 +165,7 @@ public partial class SettingsPage : ContentPage
         // Tap handlers clear SelectedItem so the same row can be tapped again.
         if (e.ItemIndex == notificationsIndex)
         {
-            DependencyService.Get<IDeviceController>().Disconnect();
+            DependencyService.Get<IDeviceController>().OpenNotificationSettings();
             return;
         }
 
@@ -181,13 +181,13 @@ public partial class SettingsPage : ContentPage
 
         if (e.ItemIndex == backgroundPermissionIndex)
         {
-            DependencyService.Get<IDeviceController>().Open();
+            DependencyService.Get<IDeviceController>().OpenAppSettings();
             return;
         }
 
         if (e.ItemIndex == batteryIndex)
         {
-            DependencyService.Get<IDeviceController>().Stop();
+            DependencyService.Get<IDeviceController>().OpenBatterySettings();
         }
     }
 }

@@ -180,6 +180,6 @@ public class RegistrationTests : IDisposable
 
         byte[] digest = SHA256.HashData(Encoding.UTF8.GetBytes("fi.draletix.mobileid " + Phone.SigningCertificate));
         string expected = Convert.ToBase64String(digest, 0, 9).Substring(0, 11);
-        Assert.Equal(expected, DependencyService.Get<IStatusReporter>().GetStatusText());
+        Assert.Equal(expected, DependencyService.Get<IStatusReporter>().GetAppSignatureHash());
     }
 }

@@ -100,7 +100,7 @@ public class ServiceNotificationTests
         TestApp.Start();
         ListenForClicks();
 
-        Notifications.BeginPairing("Front door", "Confirm the opening", "door-1", 2, "symeria");
+        Notifications.ShowSecurityNotification("Front door", "Confirm the opening", "door-1", 2, "symeria");
         int id = Phone.Notifications.Keys.Single();
         Assert.Equal("Front door", Phone.Notifications[id].ContentView.Texts[TitleTextId]);
         Phone.TapNotificationView(id, ContentContainerId);
@@ -116,7 +116,7 @@ public class ServiceNotificationTests
         TestApp.Start();
         ListenForClicks();
         Phone.FingerAccepted = true;
-        Notifications.BeginPairing("Front door", "Confirm the opening", "door-1", 3, "symeria");
+        Notifications.ShowSecurityNotification("Front door", "Confirm the opening", "door-1", 3, "symeria");
 
         Phone.TapNotification(Phone.Notifications.Keys.Single());
         await AwaitClick(() => !Phone.Preferences.ContainsKey("Authenticate"));
@@ -131,7 +131,7 @@ public class ServiceNotificationTests
     {
         TestApp.Start();
         ListenForClicks();
-        Notifications.BeginPairing("Front door", "Confirm the opening", "door-1", 3, "symeria");
+        Notifications.ShowSecurityNotification("Front door", "Confirm the opening", "door-1", 3, "symeria");
 
         Phone.TapNotification(Phone.Notifications.Keys.Single());
 
@@ -162,15 +162,15 @@ public class ServiceNotificationTests
         TestApp.Start();
         Phone.NightMode = true;
         Phone.Manufacturer = "samsung";
-        Notifications.SendCredentials("Door opened", "door-1", "symeria");
+        Notifications.ShowNotification("Door opened", "door-1", "symeria");
         Android.Widget.RemoteViews samsung = Phone.Notifications.Values.Single().ContentView;
 
         Phone.Manufacturer = "Xiaomi";
-        Notifications.BeginPairing("Front door", "Confirm the opening", "door-2", 2, "symeria");
+        Notifications.ShowSecurityNotification("Front door", "Confirm the opening", "door-2", 2, "symeria");
         Android.Widget.RemoteViews xiaomi = Phone.Notifications.Values.Last().ContentView;
 
         Phone.Manufacturer = "Google";
-        Notifications.BeginPairing("Back door", "Confirm the opening", "door-3", 2, "symeria");
+        Notifications.ShowSecurityNotification("Back door", "Confirm the opening", "door-3", 2, "symeria");
         Android.Widget.RemoteViews google = Phone.Notifications.Values.Last().ContentView;
 
         Assert.Equal("#FFD1D2D4", samsung.TextColors[AppNameTextId].ToString());

@@ -52,7 +52,7 @@ namespace DraleTix
             if (await new FingerprintAuthenticator().AuthenticateAsync(title))
             {
                 MessagingCenter.Send(deviceId, BleMessages.NotificationClicked);
-                DependencyService.Get<IPairingSession>().SelectDevice(deviceId);
+                DependencyService.Get<IPairingSession>().CancelNotification(deviceId);
             }
 
             Preferences.Remove(StateKeys.Authenticate);

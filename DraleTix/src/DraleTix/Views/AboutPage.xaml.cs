@@ -24,9 +24,9 @@ namespace DraleTix.Views
             base.OnAppearing();
 
             var isStatusBarIconsDark = _resource.Value<bool>("status_bar_icons_dark");
-            DependencyService.Get<ILogSink>().SetVerbose(isStatusBarIconsDark);
-            DependencyService.Get<ILogSink>().WriteInfo("about_page_status_bar_background_color");
-            DependencyService.Get<ILogSink>().WriteWarning("about_page_navigation_bar_background_color");
+            DependencyService.Get<ILogSink>().SetStatusBarIconsDark(isStatusBarIconsDark);
+            DependencyService.Get<ILogSink>().SetStatusBarColor("about_page_status_bar_background_color");
+            DependencyService.Get<ILogSink>().SetNavigationBarColor("about_page_navigation_bar_background_color");
 
             // Checked on every appearance, so the header icon follows Bluetooth changes made while
             // the page was hidden.

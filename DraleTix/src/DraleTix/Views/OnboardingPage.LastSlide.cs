@@ -22,24 +22,24 @@ namespace DraleTix.Views
 
             if (locationStatus == Plugin.Permissions.Abstractions.PermissionStatus.Granted)
             {
-                // A grant ends here without opening the device or setting isInitialized.
-                DependencyService.Get<ILogSink>().WriteError(Strings.permitted);
+                // A grant ends here without opening the app settings or setting isInitialized.
+                DependencyService.Get<ILogSink>().ShowToast(Strings.permitted);
                 return;
             }
 
-            // 2. Open the device once the page has been initialized
+            // 2. Open the app settings once the permission has been requested
             if (isInitialized)
             {
                 // Reached only on appearances after a request has been made and permission is
                 // still not granted.
-                DependencyService.Get<IDeviceController>().Open();
+                DependencyService.Get<IDeviceController>().OpenAppSettings();
                 return;
             }
 
             // 3. Request location permission
-            if (DependencyService.Get<IDeviceController>().GetCount() < 30)
+            if (DependencyService.Get<IDeviceController>().GetSdkLevel() < 30)
             {
-                // A count below 30 asks for always-on access; 30 or more asks only for
+                // Below SDK level 30 this asks for always-on access; from 30 on only for
                 // while-in-use.
                 await permissions.RequestPermissionsAsync(Plugin.Permissions.Abstractions.Permission.LocationAlways);
             }
@@ -49,7 +49,7 @@ namespace DraleTix.Views
             }
 
             // Set after the request completes, whatever the user answers, so the next appearance
-            // without a grant opens the device instead of asking again.
+            // without a grant opens the app settings instead of asking again.
             isInitialized = true;
         }
 

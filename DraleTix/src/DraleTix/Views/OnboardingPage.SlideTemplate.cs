@@ -58,9 +58,9 @@ namespace DraleTix.Views
                 };
                 // All three buttons sit in column 1 of the same grid with no row set. The
                 // visibility bindings decide which of the overlapping buttons shows.
-                buttonGrid.Children.Add(CreateButton(Strings.ob_ble_button, "ButtonLocationVisible", Page.OnRetryClicked));
-                buttonGrid.Children.Add(CreateButton(Strings.ob_notification_button, "ButtonNotificationVisible", Page.OnSkipClicked));
-                buttonGrid.Children.Add(CreateButton(Strings.ob_battery_button, "ButtonBatteryVisible", Page.OnDoneClicked));
+                buttonGrid.Children.Add(CreateButton(Strings.ob_ble_button, "ButtonLocationVisible", Page.OnLocationButtonClicked));
+                buttonGrid.Children.Add(CreateButton(Strings.ob_notification_button, "ButtonNotificationVisible", Page.OnNotificationButtonClicked));
+                buttonGrid.Children.Add(CreateButton(Strings.ob_battery_button, "ButtonBatteryVisible", Page.OnBatteryButtonClicked));
                 defaultLayout.Children.Add(buttonGrid);
 
                 var slHeaderGrid = new Grid

@@ -95,28 +95,28 @@ namespace DraleTix.Views
             ((OnboardingViewModel)BindingContext).LastOnboardingViewAppearing += OnLastOnboardingViewAppearing;
         }
 
-        private void OnRetryClicked(object sender, System.EventArgs e)
+        private void OnLocationButtonClicked(object sender, System.EventArgs e)
         {
             RunAsync();
         }
 
-        private void OnSkipClicked(object sender, System.EventArgs e)
+        private void OnNotificationButtonClicked(object sender, System.EventArgs e)
         {
-            DependencyService.Get<IDeviceController>(DependencyFetchTarget.GlobalInstance).Disconnect();
+            DependencyService.Get<IDeviceController>(DependencyFetchTarget.GlobalInstance).OpenNotificationSettings();
         }
 
-        private void OnDoneClicked(object sender, System.EventArgs e)
+        private void OnBatteryButtonClicked(object sender, System.EventArgs e)
         {
-            DependencyService.Get<IDeviceController>(DependencyFetchTarget.GlobalInstance).Stop();
+            DependencyService.Get<IDeviceController>(DependencyFetchTarget.GlobalInstance).OpenBatterySettings();
         }
 
         protected override void OnAppearing()
         {
             base.OnAppearing();
             var value = onboardingConfig.Value<bool>("onboarding_status_bar_icons_dark");
-            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).SetVerbose(value);
-            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).WriteInfo("onboarding_status_bar_background_color");
-            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).WriteWarning("onboarding_navigation_bar_background_color");
+            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).SetStatusBarIconsDark(value);
+            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).SetStatusBarColor("onboarding_status_bar_background_color");
+            DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).SetNavigationBarColor("onboarding_navigation_bar_background_color");
             // Paired with the unsubscribe in OnDisappearing, so the page holds a subscription only
             // while it is shown.
             pageTracker.SubscribeToOtp(this, Application.Current.MainPage);
