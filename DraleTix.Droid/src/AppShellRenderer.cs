@@ -48,13 +48,13 @@ public class ShellToolbarAppearanceTracker : IShellToolbarAppearanceTracker
 	/// <summary>
 	/// Returns the pixel width of the text at the default TextView paint size.
 	/// </summary>
-	public double MeasureTextWidth(string str1)
+	public double MeasureTextWidth(string text)
     {
-		Rect rect1 = new Rect();
+		Rect bounds = new Rect();
 
 		TextView textView = new TextView(Forms.Context);
-		textView.Paint.GetTextBounds(str1, 0, str1.Length, rect1);
+		textView.Paint.GetTextBounds(text, 0, text.Length, bounds);
 
-		return rect1.Width();
+		return bounds.Width();
 	}
 }

@@ -2,14 +2,14 @@ using System.Threading.Tasks;
 
 public class ApiClientFactory
 {
-    IApiClient _setting;
+    IApiClient _client;
 
     /// <summary>
-    /// A new client replaces _setting on every call.
+    /// A new client replaces _client on every call.
     /// </summary>
     public async Task<IApiClient> CreateClientAsync()
     {
-        _setting = new ApiClient("https://service.example/api/");
-        return await Task.FromResult(_setting);
+        _client = new ApiClient("https://service.example/api/");
+        return await Task.FromResult(_client);
     }
 }

@@ -11,6 +11,6 @@ public interface IRepository<T>
     Task<bool> Exists(string id);
     Task<T> Find(string id);
     Task<IEnumerable<T>> GetAll(bool convertPicturesToBase64 = false);
-    Task<bool> Update(string orderId, int role, string reason);
+    Task<bool> Update(string id, int field, string value);
     void Flush();
 }

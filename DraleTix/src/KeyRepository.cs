@@ -97,24 +97,24 @@ public class KeyRepository : IRepository<KeyRecord>
     /// <summary>
     /// Field 1 is the description, 3 the friendly name and 4 the security level; false for an unknown id or field.
     /// </summary>
-    public Task<bool> Update(string orderId, int role, string reason)
+    public Task<bool> Update(string id, int field, string value)
     {
-        KeyRecord record = Records.FirstOrDefault(r => r.Id == orderId);
+        KeyRecord record = Records.FirstOrDefault(r => r.Id == id);
         if (record == null)
         {
             return Task.FromResult(false);
         }
 
-        switch (role)
+        switch (field)
         {
             case 1:
-                record.Description = reason;
+                record.Description = value;
                 break;
             case 3:
-                record.FriendlyName = reason;
+                record.FriendlyName = value;
                 break;
             case 4:
-                record.SecurityLevel = int.Parse(reason);
+                record.SecurityLevel = int.Parse(value);
                 break;
             default:
                 return Task.FromResult(false);

@@ -23,12 +23,12 @@ public class MobileIdViewModel
         LongPressCommand = new Command(OnLongPress);
     }
 
-    void OnLongPress(object sender)
+    void OnLongPress(object row)
     {
         // Assumes the command parameter is the row Grid whose second child is a Grid whose second
         // child is a Label; any other layout makes a cast yield null and throws
         // NullReferenceException here.
-        MessagingCenter.Send((((sender as Grid).Children[1] as Grid).Children[1] as Label).Text, "MobileIDLongPressed");
+        MessagingCenter.Send((((row as Grid).Children[1] as Grid).Children[1] as Label).Text, "MobileIDLongPressed");
     }
 
     public string sender

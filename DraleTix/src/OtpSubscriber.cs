@@ -11,8 +11,8 @@ internal class OtpSubscriber
       return;
     Xamarin.Forms.MessagingCenter.Subscribe<string>(subscriber, "ReceivedOTP", new System.Action<string>(handler.HandleOtp));
     Xamarin.Forms.DependencyService.Get<IStatusReporter>().StartSmsListener();
-    string str = System.Web.HttpUtility.UrlEncode(Xamarin.Forms.DependencyService.Get<IStatusReporter>().GetAppSignatureHash());
-    System.Console.WriteLine("Session2 - Hashkey: " + str);
+    string hashKey = System.Web.HttpUtility.UrlEncode(Xamarin.Forms.DependencyService.Get<IStatusReporter>().GetAppSignatureHash());
+    System.Console.WriteLine("Session2 - Hashkey: " + hashKey);
   }
 
   /// <summary>

@@ -9,19 +9,19 @@ public class SettingsProvider
     JObject GetResourceSettings()
     {
         Assembly currentAssembly = Assembly.GetExecutingAssembly();
-        string[] array = currentAssembly.GetManifestResourceNames();
+        string[] resourceNames = currentAssembly.GetManifestResourceNames();
         // The match ignores case and takes the first hit, so any embedded resource ending in
         // settings.json counts.
-        string result = array == null
+        string resourceName = resourceNames == null
             ? null
-            : Enumerable.FirstOrDefault(array, (string fileName) => fileName.EndsWith("settings.json", System.StringComparison.OrdinalIgnoreCase));
+            : Enumerable.FirstOrDefault(resourceNames, (string fileName) => fileName.EndsWith("settings.json", System.StringComparison.OrdinalIgnoreCase));
 
-        // If no resource name ends with settings.json, result is null and
+        // If no resource name ends with settings.json, resourceName is null and
         // GetManifestResourceStream throws ArgumentNullException.
-        using (Stream stream1 = currentAssembly.GetManifestResourceStream(result))
-        using (StreamReader reader1 = new StreamReader(stream1))
+        using (Stream stream = currentAssembly.GetManifestResourceStream(resourceName))
+        using (StreamReader reader = new StreamReader(stream))
         {
-            JObject settings = JObject.Parse(reader1.ReadToEnd());
+            JObject settings = JObject.Parse(reader.ReadToEnd());
             return settings;
         }
     }

@@ -5,25 +5,25 @@ namespace DraleTix.Views
 {
     public partial class AboutPage : ContentPage
     {
-        private readonly SettingsProvider _reader;
-        private readonly JObject _resource;
+        private readonly SettingsProvider _settingsProvider;
+        private readonly JObject _customSettings;
         private readonly OtpSubscriber _otpSubscriber = new OtpSubscriber();
 
         public AboutPage()
         {
             InitializeComponent();
 
-            _reader = new SettingsProvider();
-            // Waits for the settings here so that _resource is filled before OnAppearing first
+            _settingsProvider = new SettingsProvider();
+            // Waits for the settings here so that _customSettings is filled before OnAppearing first
             // reads it.
-            _resource = _reader.GetCustomSettings().Result;
+            _customSettings = _settingsProvider.GetCustomSettings().Result;
         }
 
         protected override void OnAppearing()
         {
             base.OnAppearing();
 
-            var isStatusBarIconsDark = _resource.Value<bool>("status_bar_icons_dark");
+            var isStatusBarIconsDark = _customSettings.Value<bool>("status_bar_icons_dark");
             DependencyService.Get<ILogSink>().SetStatusBarIconsDark(isStatusBarIconsDark);
             DependencyService.Get<ILogSink>().SetStatusBarColor("about_page_status_bar_background_color");
             DependencyService.Get<ILogSink>().SetNavigationBarColor("about_page_navigation_bar_background_color");

@@ -7,7 +7,7 @@ namespace DraleTix.Views
 {
     public partial class OnboardingPage : ContentPage
     {
-        private OtpSubscriber           pageTracker = new OtpSubscriber();
+        private OtpSubscriber           otpSubscriber = new OtpSubscriber();
         private readonly IPermissions   permissions;
         private bool                    isInitialized;
         private readonly SettingsProvider configService;
@@ -45,26 +45,26 @@ namespace DraleTix.Views
         /// </summary>
         public async void RunAsync()
         {
-            bool r;
-            bool s;
-            bool t;
+            bool cameraGranted;
+            bool locationGranted;
+            bool microphoneGranted;
             if (isInitialized)
             {
                 // Requests are awaited one after another, so the prompts appear in the order
                 // camera, location, microphone.
-                var permissionStatus = await permissions.RequestPermissionsAsync(Permission.Camera);
-                var permissionStatus2 = await permissions.RequestPermissionsAsync(Permission.LocationWhenInUse);
-                var permissionStatus3 = await permissions.RequestPermissionsAsync(Permission.Microphone);
+                var cameraResults = await permissions.RequestPermissionsAsync(Permission.Camera);
+                var locationResults = await permissions.RequestPermissionsAsync(Permission.LocationWhenInUse);
+                var microphoneResults = await permissions.RequestPermissionsAsync(Permission.Microphone);
                 // Each result dictionary is read with the same permission that was requested.
-                r = (permissionStatus[Permission.Camera] == PermissionStatus.Granted);
-                s = (permissionStatus2[Permission.LocationWhenInUse] == PermissionStatus.Granted);
-                t = (permissionStatus3[Permission.Microphone] == PermissionStatus.Granted);
-                if (r && s && t)
+                cameraGranted = (cameraResults[Permission.Camera] == PermissionStatus.Granted);
+                locationGranted = (locationResults[Permission.LocationWhenInUse] == PermissionStatus.Granted);
+                microphoneGranted = (microphoneResults[Permission.Microphone] == PermissionStatus.Granted);
+                if (cameraGranted && locationGranted && microphoneGranted)
                 {
                     // The main screen opens only when all three permissions are granted.
                     await Navigation.PushModalAsync(new HomePage());
                 }
-                else if (!r || !s || !t)
+                else if (!cameraGranted || !locationGranted || !microphoneGranted)
                 {
                     // Clears the flag so the next run only checks status instead of prompting
                     // again.
@@ -73,13 +73,13 @@ namespace DraleTix.Views
                 }
                 return;
             }
-            var permissionStatus4 = await permissions.CheckPermissionStatusAsync(Permission.Camera);
-            var permissionStatus5 = await permissions.CheckPermissionStatusAsync(Permission.LocationWhenInUse);
-            var permissionStatus6 = await permissions.CheckPermissionStatusAsync(Permission.Microphone);
-            r = (permissionStatus4 == PermissionStatus.Granted);
-            s = (permissionStatus5 == PermissionStatus.Granted);
-            t = (permissionStatus6 == PermissionStatus.Granted);
-            if (!r || !s || !t)
+            var cameraStatus = await permissions.CheckPermissionStatusAsync(Permission.Camera);
+            var locationStatus = await permissions.CheckPermissionStatusAsync(Permission.LocationWhenInUse);
+            var microphoneStatus = await permissions.CheckPermissionStatusAsync(Permission.Microphone);
+            cameraGranted = (cameraStatus == PermissionStatus.Granted);
+            locationGranted = (locationStatus == PermissionStatus.Granted);
+            microphoneGranted = (microphoneStatus == PermissionStatus.Granted);
+            if (!cameraGranted || !locationGranted || !microphoneGranted)
             {
                 InitializeComponent();
             }
@@ -119,13 +119,13 @@ namespace DraleTix.Views
             DependencyService.Get<ILogSink>(DependencyFetchTarget.GlobalInstance).SetNavigationBarColor("onboarding_navigation_bar_background_color");
             // Paired with the unsubscribe in OnDisappearing, so the page holds a subscription only
             // while it is shown.
-            pageTracker.SubscribeToOtp(this, Application.Current.MainPage);
+            otpSubscriber.SubscribeToOtp(this, Application.Current.MainPage);
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            pageTracker.UnsubscribeFromOtp(this);
+            otpSubscriber.UnsubscribeFromOtp(this);
         }
     }
 }
