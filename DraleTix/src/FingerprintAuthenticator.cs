@@ -15,8 +15,6 @@ public class FingerprintAuthenticator
                                               string tooFastTitle = null,
                                               string description = "")
     {
-        var cancellationSource = new System.Threading.CancellationTokenSource();
-
         // Alternative authentication is allowed so the device credential can stand in for a
         // fingerprint.
         var request = new AuthenticationRequestConfiguration(description, reasonText)
@@ -28,7 +26,6 @@ public class FingerprintAuthenticator
         };
         request.HelpTexts.MovedTooFast = tooFastTitle;
         var result = await CrossFingerprint.Current.AuthenticateAsync(request);
-        // The awaited result is already a bool, so wrapping it in Task.FromResult adds nothing.
-        return await Task.FromResult(result.Authenticated);
+        return result.Authenticated;
     }
 }

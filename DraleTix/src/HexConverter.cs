@@ -21,9 +21,7 @@ public static class HexConverter
 
         for (int i = 0; i < arr.Length; ++i)
         {
-            string tempStr = hex.Substring(i * 2, 2);
-
-            arr[i] = (byte)((byte.Parse(tempStr, NumberStyles.HexNumber,CultureInfo.InvariantCulture)));
+            arr[i] = byte.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
 
         }
         return arr;

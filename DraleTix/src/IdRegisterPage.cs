@@ -15,8 +15,6 @@ public partial class IdRegisterPage : ContentPage
 
     IIdentityService idService;
 
-    string depId;
-
     bool registered;
 
     /// <summary>
@@ -61,9 +59,6 @@ public partial class IdRegisterPage : ContentPage
 
     private void InitRegistrationSteps()
     {
-
-        byte ind = 0;
-
 
         // Clear first so that rebuilding never leaves duplicate steps from an earlier call.
         vm.registrationPopulatedSteps.Clear();

@@ -20,11 +20,7 @@ public static class KeyRegistration
             // text.
             await DependencyService.Get<IRepository<KeyRecord>>().Update(descriptor.GetId(), 1, timestamp);
             await DependencyService.Get<IRepository<KeyRecord>>().Update(descriptor.GetId(), 3, descriptor.FriendlyName);
-
-            IRepository<KeyRecord> repository = DependencyService.Get<IRepository<KeyRecord>>();
-            string id = descriptor.GetId();
-            int securityLevel = descriptor.SecurityLevel;
-            await repository.Update(id, 4, securityLevel.ToString());
+            await DependencyService.Get<IRepository<KeyRecord>>().Update(descriptor.GetId(), 4, descriptor.SecurityLevel.ToString());
 
             // Flush only applies on the update path; Save is never followed by Flush here.
             if (flush)

@@ -9,7 +9,7 @@ internal class OtpSubscriber
     // listening.
     if (!(Xamarin.Forms.Device.RuntimePlatform == "Android"))
       return;
-    Xamarin.Forms.MessagingCenter.Subscribe<string>(subscriber, "ReceivedOTP", new System.Action<string>(handler.HandleOtp));
+    Xamarin.Forms.MessagingCenter.Subscribe<string>(subscriber, "ReceivedOTP", handler.HandleOtp);
     Xamarin.Forms.DependencyService.Get<IStatusReporter>().StartSmsListener();
     string hashKey = System.Web.HttpUtility.UrlEncode(Xamarin.Forms.DependencyService.Get<IStatusReporter>().GetAppSignatureHash());
     System.Console.WriteLine("Session2 - Hashkey: " + hashKey);
@@ -27,7 +27,7 @@ internal class OtpSubscriber
     internal void HandleOtp(string message)
     {
       System.Console.WriteLine("Session2 - Received OTP: ");
-      foreach (string word in System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>) message.Split()))
+      foreach (string word in message.Split())
       {
         // int.TryParse rejects codes longer than int range or with signs or separators attached.
         if (!int.TryParse(word, out int _))
@@ -35,7 +35,7 @@ internal class OtpSubscriber
         System.Console.WriteLine("Session2 - OTP: " + word);
         // Only the first word that parses as an int is used; later numeric words are ignored, and
         // a message with no such word opens no page.
-        this.Element.Navigation.PushAsync((Xamarin.Forms.Page) new IdRegisterPage(word));
+        this.Element.Navigation.PushAsync(new IdRegisterPage(word));
         break;
       }
     }

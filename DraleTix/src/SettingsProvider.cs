@@ -21,8 +21,7 @@ public class SettingsProvider
         using (Stream stream = currentAssembly.GetManifestResourceStream(resourceName))
         using (StreamReader reader = new StreamReader(stream))
         {
-            JObject settings = JObject.Parse(reader.ReadToEnd());
-            return settings;
+            return JObject.Parse(reader.ReadToEnd());
         }
     }
 
@@ -32,16 +31,16 @@ public class SettingsProvider
     /// </summary>
     public Task<JObject> GetCustomSettings()
     {
-        return Task.FromResult((GetResourceSettings()).Value<JObject>("custom_settings"));
+        return Task.FromResult(GetResourceSettings().Value<JObject>("custom_settings"));
     }
 
     public Task<JObject> GetSidemenuPagesVisibility()
     {
-        return Task.FromResult((GetResourceSettings()).Value<JObject>("sidemenu_pages_visibility"));
+        return Task.FromResult(GetResourceSettings().Value<JObject>("sidemenu_pages_visibility"));
     }
 
     public Task<JObject> GetBottomTabsVisibility()
     {
-        return Task.FromResult((GetResourceSettings()).Value<JObject>("bottom_tabs_visibility"));
+        return Task.FromResult(GetResourceSettings().Value<JObject>("bottom_tabs_visibility"));
     }
 }
