@@ -13,7 +13,7 @@ public class ConnectStartedReceiver : BroadcastReceiver
     {
         try
         {
-            MessagingCenter.Send(intent.GetStringExtra("mac"), "TriggerRereadDelay");
+            MessagingCenter.Send(intent.GetStringExtra("mac"), BleMessages.TriggerRereadDelay);
         }
         catch (Exception)
         {}

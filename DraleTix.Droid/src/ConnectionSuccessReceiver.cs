@@ -10,6 +10,6 @@ public class ConnectionSuccessReceiver : BroadcastReceiver
     // "ConnectionSuccessful" key.
     public override void OnReceive(Context context, Intent intent)
     {
-        MessagingCenter.Send(intent.GetStringExtra("mac"), "ConnectionSuccessful");
+        MessagingCenter.Send(intent.GetStringExtra("mac"), BleMessages.ConnectionSuccessful);
     }
 }

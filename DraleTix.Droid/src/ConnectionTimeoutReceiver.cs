@@ -10,7 +10,7 @@ public class ConnectionTimeoutReceiver : BroadcastReceiver
     {
         // The same MAC goes out twice: first as a timeout event, then to reset the reread delay.
         string mac = intent.GetStringExtra("mac");
-        MessagingCenter.Send(mac, "ConnectionTimeout");
-        MessagingCenter.Send(mac, "ResetRereadDelay");
+        MessagingCenter.Send(mac, BleMessages.ConnectionTimeout);
+        MessagingCenter.Send(mac, BleMessages.ResetRereadDelay);
     }
 }

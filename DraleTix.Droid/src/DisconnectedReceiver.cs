@@ -13,7 +13,7 @@ public class DisconnectedReceiver : BroadcastReceiver
         // disconnect broadcast never crashes the receiver.
         try
         {
-            MessagingCenter.Send(intent.GetStringExtra("mac"), "ConnectionDisconnected");
+            MessagingCenter.Send(intent.GetStringExtra("mac"), BleMessages.ConnectionDisconnected);
         }
         catch (Exception)
         {}

@@ -70,7 +70,7 @@ public override void OnCreate()
     void CreateServiceChannel()
     {
 		// Notification channels are only supported on android O and above
-		if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+		if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
 		{ // Android 8.0, API level 26
             var name = Resources.GetString(Resource.String.serv_notif_channel_name);
             var description = GetString(Resource.String.serv_notif_channel_desc);

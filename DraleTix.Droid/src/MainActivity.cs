@@ -90,8 +90,8 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
         base.OnNewIntent(intent);
         if (intent?.GetStringExtra("isSL3notification") == "true")
         {
-            Preferences.Set("Authenticate", intent.GetStringExtra("deviceID"));
-            Preferences.Set("Title", intent.GetStringExtra("title"));
+            Preferences.Set(StateKeys.Authenticate, intent.GetStringExtra("deviceID"));
+            Preferences.Set(StateKeys.Title, intent.GetStringExtra("title"));
         }
     }
 
@@ -99,8 +99,8 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
     {
         // The message payload is ignored; any string sent under these keys starts or stops the
         // foreground service.
-        MessagingCenter.Subscribe<string>(this, "StartBleService", (notUsed) => { startServiceWrapper(); });
-        MessagingCenter.Subscribe<string>(this, "StopBleService", (notUsed) => { stopServiceWrapper(); });
+        MessagingCenter.Subscribe<string>(this, BleMessages.StartBleService, (notUsed) => { startServiceWrapper(); });
+        MessagingCenter.Subscribe<string>(this, BleMessages.StopBleService, (notUsed) => { stopServiceWrapper(); });
     }
 
     private void stopServiceWrapper(string extraDataStringValue = "")
@@ -138,10 +138,10 @@ public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivit
         catch (Exception) { }
 
         stopServiceWrapper();
-        MessagingCenter.Unsubscribe<string>(this, "StartBleService");
-        MessagingCenter.Unsubscribe<string>(this, "StopBleService");
+        MessagingCenter.Unsubscribe<string>(this, BleMessages.StartBleService);
+        MessagingCenter.Unsubscribe<string>(this, BleMessages.StopBleService);
         // Flags the next launch as a fresh open for shared code that reads this preference.
-        Preferences.Set("AppJustOpened", true);
+        Preferences.Set(StateKeys.AppJustOpened, true);
     }
 
     public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults)

@@ -265,7 +265,7 @@ public class NotificationHelper : IPairingSession
     /// </summary>
     private bool IsNotificationActive(int notificationId)
     {
-        Android.App.NotificationManager manager = (Android.App.NotificationManager)Android.App.Application.Context.GetSystemService("notification");
+        Android.App.NotificationManager manager = (Android.App.NotificationManager)Android.App.Application.Context.GetSystemService(Context.NotificationService);
 
         Android.Service.Notification.StatusBarNotification[] notifications = (manager != null) ? manager.GetActiveNotifications() : null;
 

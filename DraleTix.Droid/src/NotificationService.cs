@@ -27,8 +27,8 @@ public class NotificationService : Service
             // and the app is opened instead of acknowledging the event.
             if (securityLevel == 3)
             {
-                Preferences.Set("Authenticate", deviceId);
-                Preferences.Set("Title", title);
+                Preferences.Set(StateKeys.Authenticate, deviceId);
+                Preferences.Set(StateKeys.Title, title);
 
                 Context context = Android.App.Application.Context;
                 Intent launchIntent = context.PackageManager.GetLaunchIntentForPackage(context.PackageName);
@@ -40,7 +40,7 @@ public class NotificationService : Service
 
             // Events below level 3 are reported to the shared code and then acknowledged straight
             // away.
-            MessagingCenter.Send(deviceId, "NotificationClicked");
+            MessagingCenter.Send(deviceId, BleMessages.NotificationClicked);
 
             DependencyService.Get<IPairingSession>().CancelNotification(deviceId);
             StopSelf(startId);

@@ -31,7 +31,7 @@ public class SmsReceiver : BroadcastReceiver
                 System.Console.WriteLine("Rennovia - SMS received");
                 // The full SMS body is published under "ReceivedOTP"; subscribers must extract the
                 // code themselves.
-                MessagingCenter.Send<string>((string)extras.Get(SmsRetriever.ExtraSmsMessage), "ReceivedOTP");
+                MessagingCenter.Send<string>((string)extras.Get(SmsRetriever.ExtraSmsMessage), BleMessages.ReceivedOTP);
                 break;
             // Timeouts and other failures are dropped silently, so nothing is sent.
             default:

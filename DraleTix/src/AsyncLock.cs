@@ -23,7 +23,7 @@ public class AsyncLock
         {
             // Waits with no timeout, so this returns only once entered or returns false when the
             // token is cancelled while waiting.
-            return await this.semaphore_.WaitAsync(-1, token);
+            return await this.semaphore_.WaitAsync(System.Threading.Timeout.Infinite, token);
         }
         catch (Exception)
         {

@@ -28,7 +28,7 @@ public class MobileIdViewModel
         // Assumes the command parameter is the row Grid whose second child is a Grid whose second
         // child is a Label; any other layout makes a cast yield null and throws
         // NullReferenceException here.
-        MessagingCenter.Send((((row as Grid).Children[1] as Grid).Children[1] as Label).Text, "MobileIDLongPressed");
+        MessagingCenter.Send((((row as Grid).Children[1] as Grid).Children[1] as Label).Text, BleMessages.MobileIDLongPressed);
     }
 
     public string sender

@@ -7,9 +7,9 @@ internal class OtpSubscriber
     handler.Element = page;
     // The handler is built first, but only Android subscribes; other platforms return without
     // listening.
-    if (!(Xamarin.Forms.Device.RuntimePlatform == "Android"))
+    if (Xamarin.Forms.Device.RuntimePlatform != Xamarin.Forms.Device.Android)
       return;
-    Xamarin.Forms.MessagingCenter.Subscribe<string>(subscriber, "ReceivedOTP", handler.HandleOtp);
+    Xamarin.Forms.MessagingCenter.Subscribe<string>(subscriber, BleMessages.ReceivedOTP, handler.HandleOtp);
     Xamarin.Forms.DependencyService.Get<IStatusReporter>().StartSmsListener();
     string hashKey = System.Web.HttpUtility.UrlEncode(Xamarin.Forms.DependencyService.Get<IStatusReporter>().GetAppSignatureHash());
     System.Console.WriteLine("Session2 - Hashkey: " + hashKey);
@@ -18,7 +18,7 @@ internal class OtpSubscriber
   /// <summary>
   /// Safe to call even if never subscribed.
   /// </summary>
-  public void UnsubscribeFromOtp(object subscriber) => Xamarin.Forms.MessagingCenter.Unsubscribe<string>(subscriber, "ReceivedOTP");
+  public void UnsubscribeFromOtp(object subscriber) => Xamarin.Forms.MessagingCenter.Unsubscribe<string>(subscriber, BleMessages.ReceivedOTP);
 
   private sealed class OtpMessageHandler
   {

@@ -148,7 +148,7 @@ public partial class SettingsPage : ContentPage
             Thread.CurrentThread.CurrentCulture = ci;
             Thread.CurrentThread.CurrentUICulture = ci;
 
-            Preferences.Set("Language", languagePref);
+            Preferences.Set(StateKeys.Language, languagePref);
         }
 
         // Replacing MainPage rebuilds every page so x:Static Strings re-read the new culture; runs
