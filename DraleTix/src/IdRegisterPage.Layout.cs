@@ -141,7 +141,7 @@ public partial class IdRegisterPage : ContentPage
 		};
 		Grid.SetColumn(pinCodeEntry1, 2);
 		pinCodeEntry1.TextChanged += PinCodeEntry1_TextChanged;
-		pinCodeEntry1.Focused += E1_OnFocused;
+		pinCodeEntry1.Focused += PinCodeEntry1_Focused;
 		pinGrid.Children.Add(pinCodeEntry1);
 
 		pinCodeEntry2 = new SecureEntry
@@ -160,7 +160,7 @@ public partial class IdRegisterPage : ContentPage
 		};
 		Grid.SetColumn(pinCodeEntry2, 4);
 		pinCodeEntry2.TextChanged += PinCodeEntry2_TextChanged;
-		pinCodeEntry2.Focused += E2_OnFocused;
+		pinCodeEntry2.Focused += PinCodeEntry2_Focused;
 		pinGrid.Children.Add(pinCodeEntry2);
 
 		pinCodeEntry3 = new SecureEntry
@@ -179,7 +179,7 @@ public partial class IdRegisterPage : ContentPage
 		};
 		Grid.SetColumn(pinCodeEntry3, 6);
 		pinCodeEntry3.TextChanged += PinCodeEntry3_TextChanged;
-		pinCodeEntry3.Focused += E3_OnFocused;
+		pinCodeEntry3.Focused += PinCodeEntry3_Focused;
 		pinGrid.Children.Add(pinCodeEntry3);
 
 		pinCodeEntry4 = new SecureEntry
@@ -198,7 +198,7 @@ public partial class IdRegisterPage : ContentPage
 		};
 		Grid.SetColumn(pinCodeEntry4, 8);
 		pinCodeEntry4.TextChanged += PinCodeEntry4_TextChanged;
-		pinCodeEntry4.Focused += E4_OnFocused;
+		pinCodeEntry4.Focused += PinCodeEntry4_Focused;
 		pinGrid.Children.Add(pinCodeEntry4);
 		contentLayout.Children.Add(pinGrid);
 

@@ -153,13 +153,13 @@ public partial class IdRegisterPage : ContentPage
         }
     }
 
-    private void E1_OnFocused(object sender, FocusEventArgs e) => pinCodeEntry1.Text = "";
+    private void PinCodeEntry1_Focused(object sender, FocusEventArgs e) => pinCodeEntry1.Text = "";
 
-    private void E2_OnFocused(object sender, FocusEventArgs e) => pinCodeEntry2.Text = "";
+    private void PinCodeEntry2_Focused(object sender, FocusEventArgs e) => pinCodeEntry2.Text = "";
 
-    private void E3_OnFocused(object sender, FocusEventArgs e) => pinCodeEntry3.Text = "";
+    private void PinCodeEntry3_Focused(object sender, FocusEventArgs e) => pinCodeEntry3.Text = "";
 
-    private void E4_OnFocused(object sender, FocusEventArgs e) => pinCodeEntry4.Text = "";
+    private void PinCodeEntry4_Focused(object sender, FocusEventArgs e) => pinCodeEntry4.Text = "";
 
     /// <summary>
     /// An incomplete PIN or phone fails at once; otherwise the identity service registers the phone and a
